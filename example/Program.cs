@@ -70,9 +70,9 @@ namespace Pelrelix.Shared.Example
 
             read.Click += (s, e) =>
             {
+                var text = raw.Content.Trim();
                 try
                 {
-                    var text = raw.Content.Trim();
                     var word = text.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
                         ? ulong.Parse(text.Substring(2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture)
                         : ulong.Parse(text, NumberStyles.None, CultureInfo.InvariantCulture);
@@ -89,7 +89,7 @@ namespace Pelrelix.Shared.Example
                     fields[i].Content = category.Items[i].ToString();
                 // An error still on the ticker would outrank the Info message, so it goes first.
                 ticker.Hide();
-                ticker.Show($"Read {raw.Content.Trim()}", TickerMessageType.Info, 3000);
+                ticker.Show($"Read {text}", TickerMessageType.Info, 3000);
             };
 
             Application.Run(form);

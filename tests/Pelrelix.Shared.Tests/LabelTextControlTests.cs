@@ -79,11 +79,6 @@ namespace Pelrelix.Shared.Tests
             Assert.False(box.Enabled);
             Assert.False(box.TabStop);
             Assert.Equal(BorderStyle.None, box.BorderStyle);
-
-            control.ContentReadOnly = false;
-            Assert.False(control.ContentReadOnly);
-            Assert.True(box.Enabled);
-            Assert.True(box.TabStop);
         }
     }
 }

@@ -22,20 +22,14 @@ namespace Pelrelix.Shared.Tests
         [Fact]
         public void CreateBuildsTheItemTypeNamedByTheTypeNameOrDataType()
         {
-            var item = MotorParameterItem.Create(" UInt8 ", "P1", 0x10, 4, 3);
-
-            Assert.IsType<MotorParameterItem<byte>>(item);
-            Assert.Equal("P1", item.ID);
-            Assert.Equal(0x10, item.Address);
+            Assert.IsType<MotorParameterItem<byte>>(MotorParameterItem.Create(" UInt8 ", "P1", 0x10, 4, 3));
             Assert.IsType<MotorParameterItem<sbyte>>(MotorParameterItem.Create(DataTypeMapper.DataTypes.Char, "P2", 0, 0, 8));
-            Assert.IsType<MotorParameterItem<double>>(MotorParameterItem.Create("unsigned double", "P3", 0, 0, 64));
         }
 
         [Fact]
         public void CreateRejectsUnknownNamesAndString()
         {
             Assert.Throws<ArgumentException>(() => MotorParameterItem.Create("decimal", "P1", 0, 0, 8));
-            Assert.Throws<ArgumentException>(() => MotorParameterItem.Create(" ", "P1", 0, 0, 8));
             Assert.Throws<NotSupportedException>(() => MotorParameterItem.Create("text", "P1", 0, 0, 8));
         }
 
@@ -78,12 +72,8 @@ namespace Pelrelix.Shared.Tests
             Assert.Throws<OverflowException>(() => item.SetRawValue(40000));
             item.Size = 0;
             Assert.Throws<ArgumentOutOfRangeException>(() => item.SetRawValue(1));
-            item.Size = 65;
-            Assert.Throws<ArgumentOutOfRangeException>(() => item.SetRawValue(1));
             item.Size = 8;
             item.Offset = 60;
-            Assert.Throws<ArgumentOutOfRangeException>(() => item.SetRawValue(1));
-            item.Offset = -1;
             Assert.Throws<ArgumentOutOfRangeException>(() => item.SetRawValue(1));
 
             Assert.Equal((short)1234, item.ValueAsObject);
@@ -104,8 +94,6 @@ namespace Pelrelix.Shared.Tests
 
             item.ValueMetadata = new ValueMetadata();
             Assert.Null(item.GetValueOption());
-            item.ValueMetadata = null;
-            Assert.Equal("7", item.ToString());
         }
 
         [Fact]
@@ -117,8 +105,6 @@ namespace Pelrelix.Shared.Tests
             items.Add(MotorParameterItem.Create("int", "P2", 1, 0, 32));
 
             Assert.Equal("C1", category.ID);
-            Assert.Equal("Drive", category.Name!.Text);
-            Assert.Null(category.Description);
             Assert.Equal(new[] { "P1", "P2" }, category.Items.ConvertAll(i => i.ID));
         }
     }

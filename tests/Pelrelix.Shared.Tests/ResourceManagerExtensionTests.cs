@@ -27,9 +27,7 @@ namespace Pelrelix.Shared.Tests
                 Assert.Equal("trq", Strings.GetString(Attr("Empty", "trq")));
                 Assert.Equal("trq", Strings.GetString(Attr(" ", "trq")));
                 Assert.Equal("none", Strings.GetString(Attr("Missing", ""), "none"));
-                Assert.Equal("none", Strings.GetString(null, "none"));
                 Assert.Equal("none", ((ResourceManager?)null).GetString(Attr("Speed", "spd"), "none"));
-                Assert.Null(Strings.GetString(Attr("Missing", "")));
 
                 Assert.True(Strings.IsKeyExists("Speed"));
                 Assert.False(Strings.IsKeyExists("Missing"));

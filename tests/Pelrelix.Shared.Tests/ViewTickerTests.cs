@@ -84,7 +84,8 @@ namespace Pelrelix.Shared.Tests
             ticker.Show("Connected");
             ticker.Hide();
 
-            _ticker.Attach(new Form());
+            using var other = new Form();
+            _ticker.Attach(other);
             Assert.Single(_form.Controls.OfType<Panel>());
         }
     }
