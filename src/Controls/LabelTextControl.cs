@@ -18,7 +18,9 @@ namespace Pelrelix.Shared.Controls
             InitializeComponent();
             // The designer code declares toolTip but never creates it, so it is created here;
             // without it, reading or setting ToolTipText would throw NullReferenceException.
-            this.toolTip = new ToolTip();
+            // It goes into components so that Dispose releases it with the control.
+            this.components = new Container();
+            this.toolTip = new ToolTip(this.components);
         }
 
         [Browsable(true)]
@@ -80,6 +82,10 @@ namespace Pelrelix.Shared.Controls
                     this.textBoxContent.TabStop = false;
                     this.textBoxContent.Cursor = Cursors.Default;
                     this.textBoxContent.ShortcutsEnabled = true;
+                    // Removing first keeps one handler each when read-only is set more than once,
+                    // so switching back to editable removes them all.
+                    this.textBoxContent.GotFocus -= TextBox_ReadOnly_GotFocus;
+                    this.textBoxContent.MouseDown -= TextBox_ReadOnly_MouseDown;
                     this.textBoxContent.GotFocus += TextBox_ReadOnly_GotFocus;
                     this.textBoxContent.MouseDown += TextBox_ReadOnly_MouseDown;
                 }

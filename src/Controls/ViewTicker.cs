@@ -71,6 +71,9 @@ namespace Pelrelix.Shared.Controls
             // The interval is set in Show each time an auto-hide is requested.
             _autoHideTimer = new Timer();
             _autoHideTimer.Tick += (s, e) => Hide();
+
+            // The timers are released with the form, so a running scroll timer stops when it closes.
+            view.Disposed += (s, e) => { _scrollTimer.Dispose(); _autoHideTimer.Dispose(); };
         }
 
         private void ScrollTick(object sender, EventArgs e)

@@ -190,9 +190,11 @@ namespace Pelrelix.Shared.Models
             else
             {
                 // Convert.ChangeType converts the number and throws OverflowException when it does
-                // not fit T, for example a 16-bit field of 40000 into short; the field is never
-                // sign-extended, so signed types only receive non-negative values.
-                Value = (T)Convert.ChangeType(value, typeof(T));
+                // not fit T, for example a 32-bit field of 40000 into short. Signed types read the
+                // field as two's complement, so its top bit is extended as the sign: a 16-bit field
+                // of 0xFFFE gives -2.
+                bool signed = typeof(T) == typeof(sbyte) || typeof(T) == typeof(short) || typeof(T) == typeof(int) || typeof(T) == typeof(long);
+                Value = (T)Convert.ChangeType(signed ? (object)((long)(value << (64 - Size)) >> (64 - Size)) : value, typeof(T));
             }
         }
 

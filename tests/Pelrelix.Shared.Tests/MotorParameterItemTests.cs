@@ -61,12 +61,16 @@ namespace Pelrelix.Shared.Tests
             var negative = MotorParameterItem.Create("uint", "P3", 0, 32, 8);
             negative.SetRawValue(-1);
             Assert.Equal(255u, negative.ValueAsObject);
+
+            var signed = MotorParameterItem.Create("short", "P4", 0, 0, 16);
+            signed.SetRawValue(0xFFFE);
+            Assert.Equal((short)-2, signed.ValueAsObject);
         }
 
         [Fact]
         public void ABadLayoutOrOverflowThrowsAndKeepsTheOldValue()
         {
-            var item = MotorParameterItem.Create("short", "P1", 0, 0, 16);
+            var item = MotorParameterItem.Create("short", "P1", 0, 0, 32);
             item.SetRawValue(1234);
 
             Assert.Throws<OverflowException>(() => item.SetRawValue(40000));
