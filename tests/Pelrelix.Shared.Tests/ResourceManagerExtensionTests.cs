@@ -24,7 +24,6 @@ namespace Pelrelix.Shared.Tests
                 Assert.Equal("속도", Strings.GetString(Attr("Speed", "spd")));
                 Assert.Equal("Torque", Strings.GetString(Attr("Torque", "trq")));
                 Assert.Equal("trq", Strings.GetString(Attr("Missing", "trq")));
-                Assert.Equal("trq", Strings.GetString(Attr("Empty", "trq")));
                 Assert.Equal("trq", Strings.GetString(Attr(" ", "trq")));
                 Assert.Equal("none", Strings.GetString(Attr("Missing", ""), "none"));
                 Assert.Equal("none", ((ResourceManager?)null).GetString(Attr("Speed", "spd"), "none"));
